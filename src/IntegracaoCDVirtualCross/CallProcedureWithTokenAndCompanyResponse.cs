@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace IntegracaoCDVirtualCross
+{
+    [XmlRoot(ElementName = "callProcedureWithTokenAndCompanyResponse")]
+    public class CallProcedureWithTokenAndCompanyResponse
+    {
+        [XmlElement(ElementName = "return")]
+        public string Return { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace IntegracaoCDVirtualCross
+{
+    public class ParametrosWs
+    {
+        public List<Parametro> Parametro { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace IntegracaoCDVirtualCross
+{
+    [XmlRoot(ElementName = "userLoginResponse")]
+    public class UserLoginResponse
+    {
+        [XmlElement(ElementName = "return")]
+        public string Return { get; set; }
+    }
+}
