@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using IntegracaoCDVirtualCross;
 using Newtonsoft.Json;
 using Xunit;
 

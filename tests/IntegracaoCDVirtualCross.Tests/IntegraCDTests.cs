@@ -1,9 +1,7 @@
 using System.IO;
-using System.Linq;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Text;
 using System.Xml.Linq;
-using IntegracaoCDVirtualCross;
 using Xunit;
 
 namespace IntegracaoCDVirtualCross.Tests
