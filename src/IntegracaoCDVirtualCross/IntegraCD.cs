@@ -104,9 +104,9 @@ namespace IntegracaoCDVirtualCross
 
         public static object Deserializar(string xml, Type tipo)
         {
-            StringReader cR_STR = new StringReader(xml);
-            XmlSerializer cR_XML = new XmlSerializer(tipo);
-            return cR_XML.Deserialize(cR_STR);
+            StringReader leitor = new StringReader(xml);
+            XmlSerializer serializador = new XmlSerializer(tipo);
+            return serializador.Deserialize(leitor);
         }
 
         public static object DeserializeObject(string xml)
